@@ -46,7 +46,7 @@ namespace updateMyIP
             string response;
             try
             {
-                var address = "http://checkip.dyndns.org";
+                var address = Properties.Settings.Default.checkIpAddress;
                 var request = WebRequest.Create(address);
                 var webResponse = request.GetResponse();
                 var sr = new StreamReader(webResponse.GetResponseStream());
@@ -92,7 +92,7 @@ namespace updateMyIP
 
         private void cmdSendIP_Click(object sender, EventArgs e)
         {
-            Upload("ftp://ftp.myhost.example/public_html/", "FTP_USER", "FTP_PASSWORD", "myIP.html");
+            Upload(Properties.Settings.Default.ftpServer, "FTP_USER", "FTP_PASSWORD", "myIP.html");
             lblLastSent.Text = "Last updated to FTP: " + DateTime.Now;
 
         }

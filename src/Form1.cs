@@ -15,13 +15,13 @@ namespace updateMyIP
         private void cmdGetAddress_Click(object sender, EventArgs e)
         {
             lblAddress.Text = GetPublicIP();
-            // "Error" is the failure value from GetPublicIP; the page is still rebuilt with
-            // whatever the label holds.
+            // "Error" is the failure value from GetPublicIP; the page is rebuilt only after a
+            // good lookup, so a failed one leaves the last good page in place.
             if(lblAddress.Text != "Error")
             {
                 lblGetUpdateTime.Text = "- Updated " + DateTime.Now;
+                buildFile();
             }
-            buildFile();
             
         }
 

@@ -58,6 +58,20 @@ namespace updateMyIP.Tests
         }
 
         [Fact]
+        public void FailedLookupKeepsTimeAndPage()
+        {
+            File.WriteAllText("myIP.html", "last good page");
+            using (var form = Shown("http://" + Nobody, Ftp))
+            {
+                var time = Text(form, "lblGetUpdateTime");
+                Click(form, "cmdGetAddress");
+                Assert.Equal("Error", Text(form, "lblAddress"));
+                Assert.Equal(time, Text(form, "lblGetUpdateTime"));
+                Assert.Equal("last good page", File.ReadAllText("myIP.html"));
+            }
+        }
+
+        [Fact]
         public void SendIPUploadsThePage()
         {
             using (var form = Shown(CheckIp, Ftp))

@@ -50,22 +50,21 @@ namespace updateMyIP
                 var request = WebRequest.Create(address);
                 var webResponse = request.GetResponse();
                 var sr = new StreamReader(webResponse.GetResponseStream());
-                var externalIpString = sr.ReadToEnd().Trim();
-                var body = externalIpString;
+                var page = sr.ReadToEnd().Trim();
                 
-                var a = body.Split(':');
+                var pageParts = page.Split(':');
 
                // Then a bit deeper
 
-                var a2 = a[1].Substring(1);
+                var afterLabel = pageParts[1].Substring(1);
 
               // and a bit deeper
 
-                var a3 = a2.Split('<');
+                var addressParts = afterLabel.Split('<');
 
                 // This is the IP address
 
-                response = a3[0];
+                response = addressParts[0];
             }
             catch
             {

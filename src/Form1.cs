@@ -27,8 +27,7 @@ namespace updateMyIP
 
         public void buildFile()
         {
-            string fileString = "";
-            fileString = "<html>";
+            string fileString = "<html>";
             fileString += "\t<head><title>My Server</title></head>\n";
             fileString += "\t<body>\n";
             fileString += "\n";
